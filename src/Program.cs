@@ -1,0 +1,10 @@
+namespace LicenseAgreement.Util
+{
+    static class Program
+    {
+        static void Main()
+        {
+            new LocalizationFileConverter();
+        }
+    }
+}
