@@ -72,7 +72,7 @@ namespace LicenseAgreement.Util
                          // A missing key gives null, and null concatenates as an empty string, so
                          // the entry is written empty rather than failing. A culture without its
                          // own resources falls back to the neutral ones.
-                         string localized = rm.GetString(s, ci);
+                         string localized = System.Security.SecurityElement.Escape(rm.GetString(s, ci));
                          Byte[] suffix_s = new UTF8Encoding(true).GetBytes(
                                                     prefix + s + middle + localized + suffix);
                          fs.Write( suffix_s, 0, suffix_s.Length);
