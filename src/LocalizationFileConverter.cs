@@ -14,9 +14,9 @@ namespace LicenseAgreement.Util
         public LocalizationFileConverter()
         {
             // Constructing this object writes all the files, one per LCID.
-            DoIt();
+            WriteLanguageFiles();
         }
-        private void DoIt()
+        private void WriteLanguageFiles()
         {
              
              string[] token = { 
