@@ -73,9 +73,9 @@ namespace LicenseAgreement.Util
                          // the entry is written empty rather than failing. A culture without its
                          // own resources falls back to the neutral ones.
                          string localized = System.Security.SecurityElement.Escape(rm.GetString(s, ci));
-                         Byte[] suffix_s = new UTF8Encoding(true).GetBytes(
+                         Byte[] entry = new UTF8Encoding(true).GetBytes(
                                                     prefix + s + middle + localized + suffix);
-                         fs.Write( suffix_s, 0, suffix_s.Length);
+                         fs.Write( entry, 0, entry.Length);
                      }
 
                      Byte[] end = new UTF8Encoding(true).GetBytes(endContent);
