@@ -38,7 +38,7 @@ namespace LicenseAgreement.Util
                              1066, 2052, 3076, 1028
                          };
 
-            ResourceManager rm = new System.Resources.ResourceManager("LunchAsUser.Properties.Resources",
+            ResourceManager rm = new ResourceManager("LunchAsUser.Properties.Resources",
                                           Assembly.GetExecutingAssembly());
 
             string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
@@ -86,7 +86,7 @@ namespace LicenseAgreement.Util
 
         private void SetLocalization(int lcidCode)
         {
-            CultureInfo cultureInfo = System.Globalization.CultureInfo.GetCultureInfo(lcidCode);
+            CultureInfo cultureInfo = CultureInfo.GetCultureInfo(lcidCode);
             Thread.CurrentThread.CurrentCulture = cultureInfo;
             Thread.CurrentThread.CurrentUICulture = cultureInfo;
         }
